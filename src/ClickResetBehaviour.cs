@@ -3,15 +3,18 @@ using UnityEngine;
 [System.Serializable]
 public class ClickResetBehaviour : MonoBehaviour
 {
+    // The target, 0 to 14, that this object stands for.
+    public int index = 0;
+
     /// <summary>
     /// Unity calls this on mouse press over this object's collider.
     /// </summary>
     public void OnMouseDown()
     {
         bool expected = true;
-        if (ClickState.SA_flag0 == expected)
+        if (HackingMinigame.SA_flag0 == expected)
         {
-            ClickState.clicked_NA = 0;
+            HackingMinigame.clicked_NA = index;
         }
     }
 }
