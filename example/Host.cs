@@ -108,7 +108,8 @@ public static class Host
         }
         else if (words[0] == "wait" && float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
         {
-            for (int frame = 0; frame < Math.Ceiling(seconds / FrameTime); frame++)
+            double frames = Math.Ceiling(seconds / FrameTime);
+            for (int frame = 0; frame < frames; frame++)
             {
                 Engine.Frame(FrameTime);
             }

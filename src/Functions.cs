@@ -15,14 +15,7 @@ public class Functions
     // 100 money for the current character and 1 Efficiency, for the experience and knowledge gained.
     public static void Give_Reward()
     {
-        if (GameVars.numberofchar == 1)
-        {
-            GameVars.money += 100;
-        }
-        else if (GameVars.numberofchar == 2)
-        {
-            GameVars.money1 += 100;
-        }
+        AddMoney(100);
         GameVars.Efficiency++;
         GameVars.txt_award = "\n获得 100 $，经验和知识使效率 +1";
         GameVars.txt_NOTaward = string.Empty;
@@ -31,14 +24,20 @@ public class Functions
     // The current character loses 50 money.
     public static void Give_Penalty()
     {
+        AddMoney(-50);
+        GameVars.txt_NOTaward = "\n损失 50 $";
+    }
+
+    // money is character 1's and money1 character 2's.
+    private static void AddMoney(int amount)
+    {
         if (GameVars.numberofchar == 1)
         {
-            GameVars.money -= 50;
+            GameVars.money += amount;
         }
         else if (GameVars.numberofchar == 2)
         {
-            GameVars.money1 -= 50;
+            GameVars.money1 += amount;
         }
-        GameVars.txt_NOTaward = "\n损失 50 $";
     }
 }

@@ -55,12 +55,13 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             time += deltaTime;
-            foreach (MonoBehaviour script in Scripts().Where(script => !script.started))
+            List<MonoBehaviour> scripts = Scripts();
+            foreach (MonoBehaviour script in scripts.Where(script => !script.started))
             {
                 script.started = true;
                 Call(script, "Start");
             }
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in scripts)
             {
                 Call(script, "Update");
             }
@@ -78,6 +79,7 @@ namespace UnityEngine
             }
             gui.Clear();
             Engine.press = press;
+            // Scripts again: a coroutine may have loaded a level.
             foreach (MonoBehaviour script in Scripts())
             {
                 Call(script, "OnGUI");
