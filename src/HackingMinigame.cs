@@ -702,9 +702,8 @@ public class HackingMinigame : MonoBehaviour
 		if (SA_flag1 == flag && !SA_flag0 && !(IntrusionProgress >= 1f) && !end)
 		{
 			b_txt = "侵入中";
-			// Progress rises by about 33.3 per second. At 60 frames per second (deltaTime about
-			// 0.0167) one step is about 0.56, so the bar fills in two frames.
-			IntrusionProgress += 10f * Time.deltaTime / 0.3f;
+			// Progress rises by a third per second, so the bar fills in 3 seconds.
+			IntrusionProgress += 10f * Time.deltaTime / 30f;
 			if (!(hack_txt_n <= 40f))
 			{
 				hack_txt_n = 0f;
@@ -740,8 +739,7 @@ public class HackingMinigame : MonoBehaviour
 				PlayerPrefsX.SetIntArray("NA_inf", pcs_inf);
 				if (clicked_NA >= 12)
 				{
-					// Both branches give the reward and add to bosses_defeated; they differ only
-					// in the message.
+					// Both branches give the reward; only a stronghold adds to bosses_defeated.
 					Functions.Give_Reward();
 					result_txt = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("你已成功侵入目标", GameVars.txt_award), "\n"), GameVars.txt_NOTaward);
 					GameVars.boss_n_def++;
@@ -751,8 +749,6 @@ public class HackingMinigame : MonoBehaviour
 				{
 					Functions.Give_Reward();
 					result_txt = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("你成功侵入了目标，获得了经验和知识。但你依然需要警惕。", GameVars.txt_award), "\n"), GameVars.txt_NOTaward);
-					GameVars.boss_n_def++;
-					PlayerPrefs.SetInt("bosses_defeated", GameVars.boss_n_def);
 				}
 			}
 			else
@@ -856,9 +852,10 @@ public class HackingMinigame : MonoBehaviour
 			if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.65f, (float)Screen.width * 0.2f, (float)Screen.height * 0.05f), b_txt, button) && SA_flag0 == flag)
 			{
 				// Both flags drop together. SA_flag0 hides the odds and blocks further clicks, and
-				// SA_flag1 starts the timed delay in Update.
+				// SA_flag1 starts the timed delay in Update, counted from 0 for each attack.
 				SA_flag0 = false;
 				SA_flag1 = false;
+				timer = 0f;
 				b_txt = "开始...";
 			}
 		}

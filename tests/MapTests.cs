@@ -86,10 +86,10 @@ public class MapTests
         Host.Run("wait 2.9");
         Assert.Equal(0, HackingMinigame.pcs_inf[0]);
         Assert.Contains("[Button] 开始...", Engine.gui);
-        Host.Run("wait 0.2");
+        Host.Run("wait 3.2");
         Assert.StartsWith("[TextField] 你成功侵入了目标", Engine.gui.Single(line => line.StartsWith("[TextField]")));
         Assert.Equal(1, PlayerPrefsX.GetIntArray("NA_inf", 0, 15)[0]);
-        Assert.Equal((100, 6, 1), (GameVars.money1, GameVars.Efficiency, PlayerPrefs.GetInt("bosses_defeated")));
+        Assert.Equal((100, 6, 0), (GameVars.money1, GameVars.Efficiency, PlayerPrefs.GetInt("bosses_defeated")));
         Host.Run("press Ok");
         Host.Run("wait 0.05");
         Assert.Contains("[Label] 该目标已被侵入", Engine.gui);
@@ -101,7 +101,7 @@ public class MapTests
     {
         OpenMap(2);
         Host.Run("press 开始进攻");
-        Host.Run("wait 3.1");
+        Host.Run("wait 6.1");
         Assert.StartsWith("[TextField] 侵入失败", Engine.gui.Single(line => line.StartsWith("[TextField]")));
         Assert.Equal((0, -50, 5), (PlayerPrefsX.GetIntArray("NA_inf", 0, 15)[0], GameVars.money1, GameVars.Efficiency));
         Host.Run("press Ok");
@@ -116,7 +116,7 @@ public class MapTests
         GameVars.bosslevel = 0;
         Host.Run("click boss_3");
         Host.Run("press 开始进攻");
-        Host.Run("wait 3.1");
+        Host.Run("wait 6.1");
         Assert.Equal((0, "非洲"), (GameVars.bosslevel, GameVars.kontinent));
         Host.Run("press Ok");
         Assert.Equal(4, GameVars.bosslevel);
