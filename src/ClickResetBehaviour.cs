@@ -11,8 +11,7 @@ public class ClickResetBehaviour : MonoBehaviour
     /// </summary>
     public void OnMouseDown()
     {
-        bool expected = true;
-        if (HackingMinigame.SA_flag0 == expected)
+        if (HackingMinigame.SA_flag0)
         {
             HackingMinigame.clicked_NA = index;
         }

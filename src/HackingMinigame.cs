@@ -172,7 +172,6 @@ public class HackingMinigame : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Checked every frame, so kontinent is assigned again on each frame while all three
 		// strongholds (12 to 14) are marked.
 		if (pcs_inf[12] == 1 && pcs_inf[13] == 1 && pcs_inf[14] == 1)
@@ -699,7 +698,7 @@ public class HackingMinigame : MonoBehaviour
 		{
 			SA_flag1 = true;
 		}
-		if (SA_flag1 == flag && !SA_flag0 && !(IntrusionProgress >= 1f) && !end)
+		if (SA_flag1 && !SA_flag0 && !(IntrusionProgress >= 1f) && !end)
 		{
 			b_txt = "侵入中";
 			// Progress rises by a third per second, so the bar fills in 3 seconds.
@@ -760,7 +759,7 @@ public class HackingMinigame : MonoBehaviour
 			// roll runs once per attack. end also halts progress until the Ok button clears it.
 			end = true;
 		}
-		if (end == flag)
+		if (end)
 		{
 			// Holds IntrusionProgress at 0 while the result is shown, so the roll above cannot
 			// fire again.
@@ -770,7 +769,6 @@ public class HackingMinigame : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.Box(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.5f, (float)Screen.height * 0.2f), string.Empty, bossGui);
 		GUI.Box(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.37f, (float)Screen.width * 0.5f, (float)Screen.height * 0.4f), string.Empty, bossGui);
 		GUI.Box(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, icon_bg);
@@ -817,7 +815,7 @@ public class HackingMinigame : MonoBehaviour
 			// at all.
 			GUI.Label(new Rect((float)Screen.width * 0.63f, (float)Screen.height * 0.35f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), Boo.Lang.Runtime.RuntimeServices.op_Addition("成功可能", SA.chance_indicator), font2);
 			GUI.DrawTexture(new Rect((float)Screen.width * 0.63f, (float)Screen.height * 0.5f, (float)Screen.width * 0.35f, (float)Screen.height * 0.05f), bar_bg, ScaleMode.StretchToFill, true, 10f);
-			if (SA_flag0 == flag)
+			if (SA_flag0)
 			{
 				// Levels are under 0.4 low, 0.4 to 0.75 medium, and above 0.75 high. Each level
 				// has a fixed bar width.
@@ -840,7 +838,7 @@ public class HackingMinigame : MonoBehaviour
 			else
 			{
 				GUI.DrawTexture(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.51f, (float)Screen.width * (0.34f * IntrusionProgress), (float)Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
-				if (SA_flag1 == flag)
+				if (SA_flag1)
 				{
 					pisava2.fontSize = (int)((float)Screen.width * 0.012f);
 					GUI.Label(new Rect((float)Screen.width * 0.63f, (float)Screen.height * 0.57f, Screen.width, (float)Screen.height * 0.03f), hack_txt, pisava2);
@@ -849,7 +847,7 @@ public class HackingMinigame : MonoBehaviour
 			button.fontSize = (int)((float)Screen.width * 0.02f);
 			// The click counts only while SA_flag0 is true, so pressing again during an attack
 			// does nothing.
-			if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.65f, (float)Screen.width * 0.2f, (float)Screen.height * 0.05f), b_txt, button) && SA_flag0 == flag)
+			if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.65f, (float)Screen.width * 0.2f, (float)Screen.height * 0.05f), b_txt, button) && SA_flag0)
 			{
 				// Both flags drop together. SA_flag0 hides the odds and blocks further clicks, and
 				// SA_flag1 starts the timed delay in Update, counted from 0 for each attack.
@@ -899,7 +897,7 @@ public class HackingMinigame : MonoBehaviour
 			// Each click starts its own coroutine.
 			StartCoroutine_Auto(wait());
 		}
-		if (end == flag)
+		if (end)
 		{
 			GUI.DrawTexture(new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.15f, (float)Screen.width * 0.7f, (float)Screen.height * 0.7f), box, ScaleMode.StretchToFill, true, 10f);
 			GUI.DrawTexture(new Rect((float)Screen.width * 0.16f, (float)Screen.height * 0.17f, (float)Screen.width * 0.68f, (float)Screen.height * 0.66f), bg_box, ScaleMode.StretchToFill, true, 10f);

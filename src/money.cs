@@ -20,7 +20,6 @@ public class money : MonoBehaviour
     //设置脚本在游戏中一直获取每一帧
     public virtual void Update()
     {
-        bool flag = true;
         //金币的概率为感染病人数/70
         GameVars.money_chance = GameVars.Num_Infected / 70;
         //如果金币的概率大于100
@@ -49,7 +48,7 @@ public class money : MonoBehaviour
             }
         }
         //money_flag为真并且随机数不大于金币概率时金币加1
-        if (Core.money_flag == flag && Functions.Rand(0, 100) <= GameVars.money_chance)
+        if (Core.money_flag && Functions.Rand(0, 100) <= GameVars.money_chance)
             GameVars.money++;//金币加1
     }
     //Main函数是主型函数，里面可以添加函数
