@@ -178,83 +178,80 @@ public class HackingMinigame : MonoBehaviour
 		{
 			GameVars.kontinent = "非洲";
 		}
-		int num = 0;
-		int length = pcs_inf.Length;
-		while (num < length)
+		int i = 0;
+		while (i < pcs_inf.Length)
 		{
 			// Taken targets get the off sprite. 12 and 14 use the mirrored one and 13 the plain
 			// one, matching the icons chosen in OnGUI.
-			if (pcs_inf[num] == 1)
+			if (pcs_inf[i] == 1)
 			{
-				int num2 = num;
-				if (num2 == 0)
+				if (i == 0)
 				{
 					((SpriteRenderer)pc_0.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 1)
+				else if (i == 1)
 				{
 					((SpriteRenderer)pc_1.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 2)
+				else if (i == 2)
 				{
 					((SpriteRenderer)pc_2.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 3)
+				else if (i == 3)
 				{
 					((SpriteRenderer)pc_3.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 4)
+				else if (i == 4)
 				{
 					((SpriteRenderer)pc_4.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 5)
+				else if (i == 5)
 				{
 					((SpriteRenderer)pc_5.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 6)
+				else if (i == 6)
 				{
 					((SpriteRenderer)pc_6.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 7)
+				else if (i == 7)
 				{
 					((SpriteRenderer)pc_7.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 8)
+				else if (i == 8)
 				{
 					((SpriteRenderer)pc_8.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 9)
+				else if (i == 9)
 				{
 					((SpriteRenderer)pc_9.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 10)
+				else if (i == 10)
 				{
 					((SpriteRenderer)pc_10.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 11)
+				else if (i == 11)
 				{
 					((SpriteRenderer)pc_11.GetComponent(typeof(SpriteRenderer))).sprite = off_spr;
 				}
-				else if (num2 == 12)
+				else if (i == 12)
 				{
 					((SpriteRenderer)boss_1.GetComponent(typeof(SpriteRenderer))).sprite = boss_mirror_off;
 				}
-				else if (num2 == 13)
+				else if (i == 13)
 				{
 					((SpriteRenderer)boss_2.GetComponent(typeof(SpriteRenderer))).sprite = boss_off;
 				}
-				else if (num2 == 14)
+				else if (i == 14)
 				{
 					((SpriteRenderer)boss_3.GetComponent(typeof(SpriteRenderer))).sprite = boss_mirror_off;
 				}
 			}
-			num++;
+			i++;
 		}
 		// The chosen target is enlarged from org (0.15) to 0.23 and every other one is reset, so
 		// an earlier choice never stays enlarged. The marker scale is 2.2044432 for ordinary
 		// targets and 5 for strongholds.
-		int num3 = clicked_NA;
-		if (num3 == 0)
+		if (clicked_NA == 0)
 		{
 			pc_0.transform.localScale = new Vector3(0.23f, 0.23f, 1f);
 			pc_1.transform.localScale = org;
@@ -281,7 +278,7 @@ public class HackingMinigame : MonoBehaviour
 			position3.y = y;
 			selected.transform.position = position3;
 		}
-		else if (num3 == 1)
+		else if (clicked_NA == 1)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = new Vector3(0.23f, 0.23f, 1f);
@@ -308,7 +305,7 @@ public class HackingMinigame : MonoBehaviour
 			position7.y = y2;
 			selected.transform.position = position7;
 		}
-		else if (num3 == 2)
+		else if (clicked_NA == 2)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -335,7 +332,7 @@ public class HackingMinigame : MonoBehaviour
 			position11.y = y3;
 			selected.transform.position = position11;
 		}
-		else if (num3 == 3)
+		else if (clicked_NA == 3)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -362,7 +359,7 @@ public class HackingMinigame : MonoBehaviour
 			position15.y = y4;
 			selected.transform.position = position15;
 		}
-		else if (num3 == 4)
+		else if (clicked_NA == 4)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -389,7 +386,7 @@ public class HackingMinigame : MonoBehaviour
 			position19.y = y5;
 			selected.transform.position = position19;
 		}
-		else if (num3 == 5)
+		else if (clicked_NA == 5)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -416,7 +413,7 @@ public class HackingMinigame : MonoBehaviour
 			position23.y = y6;
 			selected.transform.position = position23;
 		}
-		else if (num3 == 6)
+		else if (clicked_NA == 6)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -443,7 +440,7 @@ public class HackingMinigame : MonoBehaviour
 			position27.y = y7;
 			selected.transform.position = position27;
 		}
-		else if (num3 == 7)
+		else if (clicked_NA == 7)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -470,7 +467,7 @@ public class HackingMinigame : MonoBehaviour
 			position31.y = y8;
 			selected.transform.position = position31;
 		}
-		else if (num3 == 8)
+		else if (clicked_NA == 8)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -497,7 +494,7 @@ public class HackingMinigame : MonoBehaviour
 			position35.y = y9;
 			selected.transform.position = position35;
 		}
-		else if (num3 == 9)
+		else if (clicked_NA == 9)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -524,7 +521,7 @@ public class HackingMinigame : MonoBehaviour
 			position39.y = y10;
 			selected.transform.position = position39;
 		}
-		else if (num3 == 10)
+		else if (clicked_NA == 10)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -551,7 +548,7 @@ public class HackingMinigame : MonoBehaviour
 			position43.y = y11;
 			selected.transform.position = position43;
 		}
-		else if (num3 == 11)
+		else if (clicked_NA == 11)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -578,7 +575,7 @@ public class HackingMinigame : MonoBehaviour
 			position47.y = y12;
 			selected.transform.position = position47;
 		}
-		else if (num3 == 12)
+		else if (clicked_NA == 12)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -605,7 +602,7 @@ public class HackingMinigame : MonoBehaviour
 			position51.y = y13;
 			selected.transform.position = position51;
 		}
-		else if (num3 == 13)
+		else if (clicked_NA == 13)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -632,7 +629,7 @@ public class HackingMinigame : MonoBehaviour
 			position55.y = y14;
 			selected.transform.position = position55;
 		}
-		else if (num3 == 14)
+		else if (clicked_NA == 14)
 		{
 			pc_0.transform.localScale = org;
 			pc_1.transform.localScale = org;
@@ -677,16 +674,13 @@ public class HackingMinigame : MonoBehaviour
 			boss_1.transform.localScale = org;
 			boss_2.transform.localScale = org;
 			boss_3.transform.localScale = org;
-			int num4 = -1000;
 			Vector3 position61 = selected.transform.position;
-			position61.x = (float)num4;
+			position61.x = -1000f;
 			selected.transform.position = position61;
-			int num5 = -1000;
 			Vector3 position62 = selected.transform.position;
-			position62.y = (float)num5;
+			position62.y = -1000f;
 			selected.transform.position = position62;
 		}
-		int num6 = 3;
 		// SA_flag1 is cleared only by the attack button, so timer counts only while it is false.
 		if (!SA_flag1)
 		{
@@ -694,7 +688,7 @@ public class HackingMinigame : MonoBehaviour
 		}
 		// SA_flag1 turns true once timer reaches 3 seconds. Only then does the intrusion advance
 		// and hack_txt show.
-		if (!(timer < (float)num6))
+		if (!(timer < 3f))
 		{
 			SA_flag1 = true;
 		}
