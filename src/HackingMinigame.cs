@@ -724,7 +724,7 @@ public class HackingMinigame : MonoBehaviour
 			rand_chance = UnityEngine.Random.Range(0, 100);
 			// Success when the roll is at most _chance, so both ends count. With _chance 50, rolls
 			// 0..50 win, 51 of the 100 values; at the cap of 90, 91 of 100 win.
-			if (!((float)rand_chance > _chance))
+			if (!(rand_chance > _chance))
 			{
 				// Marks the target taken and saves all 15 flags together. A failed roll leaves it
 				// unmarked, so it can be attacked again.
@@ -763,26 +763,26 @@ public class HackingMinigame : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.Box(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.5f, (float)Screen.height * 0.2f), string.Empty, bossGui);
-		GUI.Box(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.37f, (float)Screen.width * 0.5f, (float)Screen.height * 0.4f), string.Empty, bossGui);
-		GUI.Box(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, icon_bg);
+		GUI.Box(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.5f, Screen.height * 0.2f), string.Empty, bossGui);
+		GUI.Box(new Rect(Screen.width * 0.6f, Screen.height * 0.37f, Screen.width * 0.5f, Screen.height * 0.4f), string.Empty, bossGui);
+		GUI.Box(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, icon_bg);
 		// Strongholds 12 and 14 share the mirrored icon and 13 has the plain one. The off texture
 		// marks a target already taken.
 		if (clicked_NA == 12 && pcs_inf[12] == 1 || clicked_NA == 14 && pcs_inf[14] == 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), text_boss_mirror_off, ScaleMode.StretchToFill, true, 10f);
+			GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.2f), text_boss_mirror_off, ScaleMode.StretchToFill, true, 10f);
 		}
 		else if (clicked_NA == 12 || clicked_NA == 14)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), boss_mirror_icon, ScaleMode.StretchToFill, true, 10f);
+			GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.2f), boss_mirror_icon, ScaleMode.StretchToFill, true, 10f);
 		}
 		if (clicked_NA == 13 && pcs_inf[13] == 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), text_boss_off, ScaleMode.StretchToFill, true, 10f);
+			GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.2f), text_boss_off, ScaleMode.StretchToFill, true, 10f);
 		}
 		else if (clicked_NA == 13)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), boss_icon, ScaleMode.StretchToFill, true, 10f);
+			GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.2f), boss_icon, ScaleMode.StretchToFill, true, 10f);
 		}
 		// Precondition: clicked_NA is within 0..14 whenever this runs. A negative value also
 		// passes this test, and pcs_inf, pcs_name and pcs_eff are all indexed with it unchecked.
@@ -790,58 +790,58 @@ public class HackingMinigame : MonoBehaviour
 		{
 			if (pcs_inf[clicked_NA] == 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), text_pc_off, ScaleMode.StretchToFill, true, 10f);
+				GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.2f), text_pc_off, ScaleMode.StretchToFill, true, 10f);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), pc_icon, ScaleMode.StretchToFill, true, 10f);
+				GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.2f), pc_icon, ScaleMode.StretchToFill, true, 10f);
 			}
 		}
-		font.fontSize = (int)((float)Screen.width * 0.03f);
-		GUI.Label(new Rect((float)Screen.width * 0.675f, (float)Screen.height * 0.15f, (float)Screen.width * 0.34f, (float)Screen.height * 0.18f), ((object)pcs_name[clicked_NA]).ToString(), font);
+		font.fontSize = (int)(Screen.width * 0.03f);
+		GUI.Label(new Rect(Screen.width * 0.675f, Screen.height * 0.15f, Screen.width * 0.34f, Screen.height * 0.18f), pcs_name[clicked_NA].ToString(), font);
 		EfficiencyRatio = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(pcs_eff[clicked_NA]);
 		chance = GameVars.Efficiency / EfficiencyRatio;
 		if (pcs_inf[clicked_NA] == 0)
 		{
-			font2.fontSize = (int)((float)Screen.width * 0.022f);
+			font2.fontSize = (int)(Screen.width * 0.022f);
 			// The label reads chance_indicator before the branch below sets it, so it shows the
 			// level from the previous OnGUI pass. While an attack runs, the level is not updated
 			// at all.
-			GUI.Label(new Rect((float)Screen.width * 0.63f, (float)Screen.height * 0.35f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), Boo.Lang.Runtime.RuntimeServices.op_Addition("成功可能", SA.chance_indicator), font2);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.63f, (float)Screen.height * 0.5f, (float)Screen.width * 0.35f, (float)Screen.height * 0.05f), bar_bg, ScaleMode.StretchToFill, true, 10f);
+			GUI.Label(new Rect(Screen.width * 0.63f, Screen.height * 0.35f, Screen.width * 0.1f, Screen.height * 0.2f), Boo.Lang.Runtime.RuntimeServices.op_Addition("成功可能", SA.chance_indicator), font2);
+			GUI.DrawTexture(new Rect(Screen.width * 0.63f, Screen.height * 0.5f, Screen.width * 0.35f, Screen.height * 0.05f), bar_bg, ScaleMode.StretchToFill, true, 10f);
 			if (SA_flag0)
 			{
 				// Levels are under 0.4 low, 0.4 to 0.75 medium, and above 0.75 high. Each level
 				// has a fixed bar width.
 				if (!(chance >= 0.4f))
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.51f, (float)Screen.width * 0.0825f, (float)Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
+					GUI.DrawTexture(new Rect(Screen.width * 0.635f, Screen.height * 0.51f, Screen.width * 0.0825f, Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
 					SA.chance_indicator = "低";
 				}
 				else if (!(chance < 0.4f) && !(chance > 0.75f))
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.51f, (float)Screen.width * 0.17921053f, (float)Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
+					GUI.DrawTexture(new Rect(Screen.width * 0.635f, Screen.height * 0.51f, Screen.width * 0.17921053f, Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
 					SA.chance_indicator = "中";
 				}
 				else if (!(chance <= 0.75f))
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.51f, (float)Screen.width * (43f / 150f), (float)Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
+					GUI.DrawTexture(new Rect(Screen.width * 0.635f, Screen.height * 0.51f, Screen.width * (43f / 150f), Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
 					SA.chance_indicator = "高";
 				}
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.51f, (float)Screen.width * (0.34f * IntrusionProgress), (float)Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
+				GUI.DrawTexture(new Rect(Screen.width * 0.635f, Screen.height * 0.51f, Screen.width * (0.34f * IntrusionProgress), Screen.height * 0.03f), bar, ScaleMode.StretchToFill, true, 10f);
 				if (SA_flag1)
 				{
-					pisava2.fontSize = (int)((float)Screen.width * 0.012f);
-					GUI.Label(new Rect((float)Screen.width * 0.63f, (float)Screen.height * 0.57f, Screen.width, (float)Screen.height * 0.03f), hack_txt, pisava2);
+					pisava2.fontSize = (int)(Screen.width * 0.012f);
+					GUI.Label(new Rect(Screen.width * 0.63f, Screen.height * 0.57f, Screen.width, Screen.height * 0.03f), hack_txt, pisava2);
 				}
 			}
-			button.fontSize = (int)((float)Screen.width * 0.02f);
+			button.fontSize = (int)(Screen.width * 0.02f);
 			// The click counts only while SA_flag0 is true, so pressing again during an attack
 			// does nothing.
-			if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.65f, (float)Screen.width * 0.2f, (float)Screen.height * 0.05f), b_txt, button) && SA_flag0)
+			if (GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.65f, Screen.width * 0.2f, Screen.height * 0.05f), b_txt, button) && SA_flag0)
 			{
 				// Both flags drop together. SA_flag0 hides the odds and blocks further clicks, and
 				// SA_flag1 starts the timed delay in Update, counted from 0 for each attack.
@@ -853,39 +853,39 @@ public class HackingMinigame : MonoBehaviour
 		}
 		else if (pcs_inf[clicked_NA] == 1)
 		{
-			font2.fontSize = (int)((float)Screen.width * 0.025f);
-			GUI.Label(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.45f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), "该目标已被侵入", font2);
+			font2.fontSize = (int)(Screen.width * 0.025f);
+			GUI.Label(new Rect(Screen.width * 0.65f, Screen.height * 0.45f, Screen.width * 0.1f, Screen.height * 0.2f), "该目标已被侵入", font2);
 		}
 		else if (clicked_NA >= 12)
 		{
-			font2.fontSize = (int)((float)Screen.width * 0.022f);
-			GUI.Label(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), "保护很强\n需要手工接入", font2);
+			font2.fontSize = (int)(Screen.width * 0.022f);
+			GUI.Label(new Rect(Screen.width * 0.65f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), "保护很强\n需要手工接入", font2);
 		}
 		GUI.DrawTexture(new Rect(0f, Screen.height - 50, Screen.width, 50f), bot_bar, ScaleMode.StretchToFill, true, 10f);
 		GUI.DrawTexture(new Rect(20f, Screen.height - 50, 50f, 50f), money, ScaleMode.StretchToFill, true, 10f);
-		font3.fontSize = (int)((float)Screen.width * 0.02f);
+		font3.fontSize = (int)(Screen.width * 0.02f);
 		// numberofchar picks whose name and money are shown. Any value other than 1 or 2 shows
 		// neither.
 		if (GameVars.numberofchar == 1)
 		{
-			GUI.Label(new Rect((float)Screen.width * 0.3f, (float)Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition("角色名", GameVars.stringToEdit), font3);
+			GUI.Label(new Rect(Screen.width * 0.3f, Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition("角色名", GameVars.stringToEdit), font3);
 		}
 		else if (GameVars.numberofchar == 2)
 		{
-			GUI.Label(new Rect((float)Screen.width * 0.3f, (float)Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition("角色名", GameVars.stringToEdit1), font3);
+			GUI.Label(new Rect(Screen.width * 0.3f, Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition("角色名", GameVars.stringToEdit1), font3);
 		}
 		if (GameVars.numberofchar == 1)
 		{
-			GUI.Label(new Rect((float)Screen.width * 0.074f, (float)Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition(GameVars.money, " $"), font3);
+			GUI.Label(new Rect(Screen.width * 0.074f, Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition(GameVars.money, " $"), font3);
 		}
 		else if (GameVars.numberofchar == 2)
 		{
-			GUI.Label(new Rect((float)Screen.width * 0.074f, (float)Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition(GameVars.money1, " $"), font3);
+			GUI.Label(new Rect(Screen.width * 0.074f, Screen.height - 33f, 400f, 100f), Boo.Lang.Runtime.RuntimeServices.op_Addition(GameVars.money1, " $"), font3);
 		}
 		// Reset on every OnGUI pass. The back button sets loadingbar1 and loads scene 1 after one
 		// second.
 		GameVars.loadingbar = 0;
-		if (GUI.Button(new Rect((float)Screen.width * 0.9f, Screen.height - 50, 50f, 50f), b_back, b_back_style))
+		if (GUI.Button(new Rect(Screen.width * 0.9f, Screen.height - 50, 50f, 50f), b_back, b_back_style))
 		{
 			GameVars.loadingbar1 = 1;
 			// Each click starts its own coroutine.
@@ -893,17 +893,17 @@ public class HackingMinigame : MonoBehaviour
 		}
 		if (end)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.15f, (float)Screen.width * 0.7f, (float)Screen.height * 0.7f), box, ScaleMode.StretchToFill, true, 10f);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.16f, (float)Screen.height * 0.17f, (float)Screen.width * 0.68f, (float)Screen.height * 0.66f), bg_box, ScaleMode.StretchToFill, true, 10f);
-			pisava2.fontSize = (int)((float)Screen.width * 0.025f);
+			GUI.DrawTexture(new Rect(Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.7f, Screen.height * 0.7f), box, ScaleMode.StretchToFill, true, 10f);
+			GUI.DrawTexture(new Rect(Screen.width * 0.16f, Screen.height * 0.17f, Screen.width * 0.68f, Screen.height * 0.66f), bg_box, ScaleMode.StretchToFill, true, 10f);
+			pisava2.fontSize = (int)(Screen.width * 0.025f);
 			// The return value is dropped, so typing in the box never changes result_txt.
-			GUI.TextField(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.5f), result_txt, pisava2);
-			if (GUI.Button(new Rect((float)Screen.width * 0.18f, (float)Screen.height * 0.75f, (float)Screen.width * 0.2f, (float)Screen.height * 0.05f), "Ok", button))
+			GUI.TextField(new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.5f), result_txt, pisava2);
+			if (GUI.Button(new Rect(Screen.width * 0.18f, Screen.height * 0.75f, Screen.width * 0.2f, Screen.height * 0.05f), "Ok", button))
 			{
 				// Re-checks the roll from the kept rand_chance and _chance, so those must be
 				// cleared only after this line. Taking target 12, 13 or 14 gives bosslevel 2, 3 or
 				// 4.
-				if (clicked_NA >= 12 && !((float)rand_chance > _chance))
+				if (clicked_NA >= 12 && !(rand_chance > _chance))
 				{
 					GameVars.bosslevel = clicked_NA % 12 + 2;
 				}

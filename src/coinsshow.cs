@@ -25,7 +25,7 @@ public class coinsshow : MonoBehaviour
     public virtual void OnGUI()
     {
         //都是获取高度和宽度设置字体大小许多地方都通用
-        text.fontSize = ((int)((Screen.height * 0.04f)));
+        text.fontSize = (int)(Screen.height * 0.04f);
         //GUI类专门对UI操作用来显示剩余金币
         //Rect类是用来设置UI的大小用精灵的单位
         GUI.Label(new Rect(Screen.width * 0.15f, Screen.height * 0.2f, Screen.width * 0.13f, Screen.height * 0.11f), "剩余金币" + GameVars.coin, text);

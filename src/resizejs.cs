@@ -20,7 +20,7 @@ public class resizejs : MonoBehaviour
         //设置宽度
         float worldScreenWidth = worldScreenHeight * Screen.width / Screen.height;
         //设置宽高
-        transform.localScale = new Vector3((float)worldScreenWidth, 0.9f*(float)worldScreenHeight, 0.1f);
+        transform.localScale = new Vector3(worldScreenWidth, 0.9f*worldScreenHeight, 0.1f);
     }
     //设置脚本在游戏中一直获取每一帧
     public virtual void Update()
