@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: the map scene as the host builds it, driven by the host's commands.
+// The map scene as the host builds it, driven by the host's commands.
 public class MapTests
 {
     // A new game with the given targets saved as taken, the map opened and its first frame run.

@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 7 to 12: the scripts beside the map, each on its own object as a host makes it.
+// The scripts beside the map, each on its own object as a host makes it.
 public class SceneTests
 {
     [Fact]
