@@ -927,23 +927,11 @@ public class HackingMinigame : MonoBehaviour
 
 	public virtual void Main()
 	{
-		int[] array = new int[15];
-		array[0] = -1;
-		array[1] = 0;
-		array[2] = 1;
-		array[3] = 2;
-		array[4] = 3;
-		array[5] = 4;
-		array[6] = 5;
-		array[7] = 6;
-		array[8] = 7;
-		array[9] = 8;
-		array[10] = 9;
-		array[11] = 10;
-		array[12] = 11;
-		array[13] = 12;
-		array[14] = 13;
-		pcs_req = new Array(array);
+		pcs_req = new Array(new int[15]
+		{
+			-1, 0, 1, 2, 3, 4, 5, 6, 7, 8,
+			9, 10, 11, 12, 13
+		});
 		pcs_name = new Array(new string[15]
 		{
 			"Aion BrE", "\u5496\u5561\u5385", "\u5f53\u5730\u4e2d\u5b66", "asdf", "asdf", "asdf", "asdf", "asdf", "asdf", "asdf",
